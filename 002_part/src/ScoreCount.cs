@@ -40,6 +40,32 @@ public class ScoreCount : MonoBehaviour
 	[NonSerialized]
 	public static long mPerSec;
 
+	/// <summary>
+	/// Restores the shared values saved by Update, or gives them their starting values on the first
+	/// launch. Awake runs before every Start, so DateTimeScript sees the restored rate and balance.
+	/// </summary>
+	public virtual void Awake()
+	{
+		money = Restore("Savedmoney", 0);
+		mPerClick = Restore("SavedmPerClick", 1);
+		mPerSec = Restore("SavedmPerSec", 0);
+		upgrade1Cost = Restore("Savedupgrade1Cost", 10);
+		upgrade2Cost = Restore("Savedupgrade2Cost", 100);
+		upgrade3Cost = Restore("Savedupgrade3Cost", 200);
+		autoUpgrade1Cost = Restore("SavedautoUpgrade1Cost", 100);
+		autoUpgrade2Cost = Restore("SavedautoUpgrade2Cost", 100);
+		autoUpgrade3Cost = Restore("SavedautoUpgrade3Cost", 1000);
+	}
+
+	private long Restore(string key, long startValue)
+	{
+		if (PlayerPrefs.HasKey(key))
+		{
+			return long.Parse(PlayerPrefs.GetString(key));
+		}
+		return startValue;
+	}
+
 	public virtual void Start()
 	{
 		StartCoroutine(AutoCount());
@@ -50,6 +76,16 @@ public class ScoreCount : MonoBehaviour
 		// Needs a Text component on the same GameObject. The balance is redrawn every frame.
 		textField = (Text)GetComponent(typeof(Text));
 		textField.text = RuntimeServices.op_Addition(string.Empty, ToDot2(money.ToString()));
+		// Saved every frame under "Saved" and the field's name, as OfflineMoneyScript reads "SavedmPerSec".
+		PlayerPrefs.SetString("Savedmoney", money.ToString());
+		PlayerPrefs.SetString("SavedmPerClick", mPerClick.ToString());
+		PlayerPrefs.SetString("SavedmPerSec", mPerSec.ToString());
+		PlayerPrefs.SetString("Savedupgrade1Cost", upgrade1Cost.ToString());
+		PlayerPrefs.SetString("Savedupgrade2Cost", upgrade2Cost.ToString());
+		PlayerPrefs.SetString("Savedupgrade3Cost", upgrade3Cost.ToString());
+		PlayerPrefs.SetString("SavedautoUpgrade1Cost", autoUpgrade1Cost.ToString());
+		PlayerPrefs.SetString("SavedautoUpgrade2Cost", autoUpgrade2Cost.ToString());
+		PlayerPrefs.SetString("SavedautoUpgrade3Cost", autoUpgrade3Cost.ToString());
 	}
 
 	public virtual void Count()

@@ -111,6 +111,8 @@ public class GameTests : IDisposable
 	{
 		string[] screens = Play("reset", "wait 1", "print", "print", "wait 1");
 		Assert.Contains("$ This Sec: $502", screens[5]);
+		Seed("Savedmoney=5000");
+		Assert.EndsWith("$ This Sec: -$200", Play("wait 1", "upgrades", "upgrade3", "wait 0.8")[4]);
 	}
 
 	[Fact]

@@ -154,8 +154,8 @@ public class DateTimeScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Formats up to six digits with a K suffix; any other length returns null. Example: "12345"
-	/// becomes "$12.34K", truncated rather than rounded.
+	/// Formats up to twelve digits with a K, M or B suffix; more reads "over 1 trillion". Example:
+	/// "12345" becomes "$12.34K", truncated rather than rounded.
 	/// </summary>
 	public string ToDot2 (string number)
 	{
@@ -198,7 +198,14 @@ public class DateTimeScript : MonoBehaviour
 			number = (((string)(dollar + n4 + n5 + n6 + dot + n7 + n8 + letterK)));
 			return number;
 		}
-		return null;
+		// 7-9 digits read as millions and 10-12 as billions, cut from the first digits the same way.
+		else if (number.Length <= 9) {
+			return ToDot2(number.Substring(0, number.Length - 3)).Replace(letterK, "M");
+		}
+		else if (number.Length <= 12) {
+			return ToDot2(number.Substring(0, number.Length - 3)).Replace("M", "B");
+		}
+		return "over 1 trillion";
 	}
 
 	public void Main ()

@@ -62,6 +62,12 @@ public virtual string  ToDot2 ( string number  ){
 		string million = "M";
 		string billion = "B";
 		
+		// A negative result is formatted by its digits alone, with the minus sign put in front.
+		if(number.StartsWith("-"))
+		{
+			return "-" + ToDot2(number.Substring(1));
+		}
+		
 		if(number.Length == 1)
 		{
 			number = start + number;

@@ -25,13 +25,13 @@ public class ChangeUpgradeButton : MonoBehaviour
 	public void ChangeText ()
 	{
 		if (Panel.activeSelf) {
-			textField = ((Text)(((Component)this).GetComponent(typeof(Text))));
-			textField.text = ((string)("Go Back"));
+			textField = (Text)GetComponent(typeof(Text));
+			textField.text = "Go Back";
 			Button2.SetActive(false);
 		}
 		else {
-			textField = ((Text)(((Component)this).GetComponent(typeof(Text))));
-			textField.text = ((string)("Upgrades"));
+			textField = (Text)GetComponent(typeof(Text));
+			textField.text = "Upgrades";
 			Button2.SetActive(true);
 		}
 	}

@@ -25,13 +25,13 @@ public class ChangeUpgradeButton2 : MonoBehaviour
 	public void ChangeText2 ()
 	{
 		if (Panel2.activeSelf) {
-			textField = ((Text)(((Component)this).GetComponent(typeof(Text))));
-			textField.text = ((string)("Go Back"));
+			textField = (Text)GetComponent(typeof(Text));
+			textField.text = "Go Back";
 			Button.SetActive(false);
 		}
 		else {
-			textField = ((Text)(((Component)this).GetComponent(typeof(Text))));
-			textField.text = ((string)("Auto Upgrades"));
+			textField = (Text)GetComponent(typeof(Text));
+			textField.text = "Auto Upgrades";
 			Button.SetActive(true);
 		}
 	}

@@ -26,24 +26,24 @@ public class DateTimeScript : MonoBehaviour
 	/// </summary>
 	public void Start ()
 	{
-		notFirstTime = PlayerPrefs.GetInt((string)"SavedNotFirstTime");
-		if (PlayerPrefs.HasKey((string)"SavedtotalMinutes1") && notFirstTime == 1) {
+		notFirstTime = PlayerPrefs.GetInt("SavedNotFirstTime");
+		if (PlayerPrefs.HasKey("SavedtotalMinutes1") && notFirstTime == 1) {
 			Panel.SetActive(true);
-			totalMinutes1 = PlayerPrefs.GetInt((string)"SavedtotalMinutes1");
+			totalMinutes1 = PlayerPrefs.GetInt("SavedtotalMinutes1");
 			// Both values come from GetDateTimeCode, so the difference is minutes away under its
 			// 365-day calendar.
 			totalMinutesDifference = GetDateTimeCode() - totalMinutes1;
 			// The product is computed in the operand types before widening to long, so its range
 			// is set by those types, not by earnedMoney.
 			long earnedMoney = totalMinutesDifference * ScoreCount.mPerSec;
-			textField = ((Text)(((Component)this).GetComponent(typeof(Text))));
-			textField.text = ((string)(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("You were away for: \n", totalMinutesDifference), " Minute(s)! \n "), "And earned: \n"), ((object)ToDot2(((long)earnedMoney).ToString())))));
+			textField = (Text)GetComponent(typeof(Text));
+			textField.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("You were away for: \n", totalMinutesDifference), " Minute(s)! \n "), "And earned: \n"), ToDot2(earnedMoney.ToString()));
 			// Money is added right away, before the player dismisses the panel.
 			ScoreCount.money += earnedMoney;
 		}
 		else {
-			PlayerPrefs.SetInt((string)"SavedtotalMinutes1", GetDateTimeCode());
-			PlayerPrefs.SetInt((string)"SavedNotFirstTime", 1);
+			PlayerPrefs.SetInt("SavedtotalMinutes1", GetDateTimeCode());
+			PlayerPrefs.SetInt("SavedNotFirstTime", 1);
 		}
 	}
 
@@ -52,7 +52,7 @@ public class DateTimeScript : MonoBehaviour
 		// Once started, the stamp is rewritten every frame, so a later launch measures from the
 		// last frame played.
 		if (started) {
-			PlayerPrefs.SetInt((string)"SavedtotalMinutes1", GetDateTimeCode());
+			PlayerPrefs.SetInt("SavedtotalMinutes1", GetDateTimeCode());
 		}
 	}
 
@@ -89,10 +89,10 @@ public class DateTimeScript : MonoBehaviour
 	public void OnApplicationPause (bool paused)
 	{
 		if (paused) {
-			Debug.Log((object)"PAUSED");
+			Debug.Log("PAUSED");
 		}
 		if (!paused) {
-			Debug.Log((object)"UNPAUSED");
+			Debug.Log("UNPAUSED");
 		}
 	}
 
@@ -159,26 +159,26 @@ public class DateTimeScript : MonoBehaviour
 	/// </summary>
 	public string ToDot2 (string number)
 	{
-		string dollar = ((string)("$"));
-		string dot = ((string)("."));
-		string letterK = ((string)("K"));
+		string dollar = "$";
+		string dot = ".";
+		string letterK = "K";
 		if (number.Length == 1) {
-			number = (((string)(dollar + number)));
+			number = dollar + number;
 			return number;
 		}
 		else if (number.Length == 2) {
-			number = (((string)(dollar + number)));
+			number = dollar + number;
 			return number;
 		}
 		else if (number.Length == 3) {
-			number = (((string)(dollar + number)));
+			number = dollar + number;
 			return number;
 		}
 		else if (number.Length == 4) {
 			char n1 = number[0];
 			char n2 = number[1];
 			char n3 = number[2];
-			number = (((string)(dollar + n1 + dot + n2 + n3 + letterK)));
+			number = dollar + n1 + dot + n2 + n3 + letterK;
 			return number;
 		}
 		else if (number.Length == 5) {
@@ -186,7 +186,7 @@ public class DateTimeScript : MonoBehaviour
 			char n5 = number[1];
 			char n6 = number[2];
 			char n7 = number[3];
-			number = (((string)(dollar + n4 + n5 + dot + n6 + n7 + letterK)));
+			number = dollar + n4 + n5 + dot + n6 + n7 + letterK;
 			return number;
 		}
 		else if (number.Length == 6) {
@@ -195,7 +195,7 @@ public class DateTimeScript : MonoBehaviour
 			char n6 = number[2];
 			char n7 = number[3];
 			char n8 = number[4];
-			number = (((string)(dollar + n4 + n5 + n6 + dot + n7 + n8 + letterK)));
+			number = dollar + n4 + n5 + n6 + dot + n7 + n8 + letterK;
 			return number;
 		}
 		// 7-9 digits read as millions and 10-12 as billions, cut from the first digits the same way.

@@ -32,7 +32,7 @@ public class OfflineMoneyScript : MonoBehaviour
 	{
 		if (giveMoney) {
 			ScoreCount.money += earnedMoney;
-			Debug.Log((object)"gave money?");
+			Debug.Log("gave money?");
 			giveMoney = false;
 		}
 	}
@@ -42,33 +42,33 @@ public class OfflineMoneyScript : MonoBehaviour
 		if (paused) {
 			// The stamp is saved on pause and read back on resume; the gap between them is the
 			// time away.
-			PlayerPrefs.SetInt((string)"SavedtotalMinutes1", GetDateTimeCode());
-			Debug.Log((object)"PAUSED");
+			PlayerPrefs.SetInt("SavedtotalMinutes1", GetDateTimeCode());
+			Debug.Log("PAUSED");
 		}
 		if (!paused) {
-			Debug.Log((object)"Game Unpaused");
-			totalMinutes1 = PlayerPrefs.GetInt((string)"SavedtotalMinutes1");
+			Debug.Log("Game Unpaused");
+			totalMinutes1 = PlayerPrefs.GetInt("SavedtotalMinutes1");
 			totalMinutesDifference = GetDateTimeCode() - totalMinutes1;
-			Debug.Log((object)RuntimeServices.op_Addition("mPerSec as OFMS receives: ", ((object)UnityBuiltins.parseFloat((string)PlayerPrefs.GetString((string)"SavedmPerSec")))));
-			Debug.Log((object)RuntimeServices.op_Addition("money as OFMS receives: ", ((object)ScoreCount.money)));
+			Debug.Log(RuntimeServices.op_Addition("mPerSec as OFMS receives: ", UnityBuiltins.parseFloat(PlayerPrefs.GetString("SavedmPerSec"))));
+			Debug.Log(RuntimeServices.op_Addition("money as OFMS receives: ", ScoreCount.money));
 			// Rate is read from the saved string, not from ScoreCount, so it reflects whatever was
 			// last stored under that key. An empty or missing value yields the parse result for
 			// that input.
-			earnedMoney = (long)(totalMinutesDifference * UnityBuiltins.parseFloat((string)PlayerPrefs.GetString((string)"SavedmPerSec")));
-			Debug.Log((object)RuntimeServices.op_Addition("EM", ((object)earnedMoney)));
+			earnedMoney = (long)(totalMinutesDifference * UnityBuiltins.parseFloat(PlayerPrefs.GetString("SavedmPerSec")));
+			Debug.Log(RuntimeServices.op_Addition("EM", earnedMoney));
 			// A zero result (under a minute away, or zero rate) shows no panel and pays nothing.
 			if (earnedMoney != 0L) {
 				Panel.SetActive(true);
-				((Text)(EarnedText.GetComponent(typeof(Text)))).text = ((string)(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("You were away for: \n", totalMinutesDifference), " Minute(s)! \n "), "And earned: \n"), ((object)ToDot2(((long)earnedMoney).ToString())))));
+				((Text)EarnedText.GetComponent(typeof(Text))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("You were away for: \n", totalMinutesDifference), " Minute(s)! \n "), "And earned: \n"), ToDot2(earnedMoney.ToString()));
 				giveMoney = true;
-				Debug.Log((object)"UNPAUSED if");
+				Debug.Log("UNPAUSED if");
 			}
 			else {
-				Debug.Log((object)RuntimeServices.op_Addition("totalmin ", ((object)totalMinutes1)));
-				Debug.Log((object)RuntimeServices.op_Addition("totalmindiff ", ((object)totalMinutesDifference)));
-				Debug.Log((object)RuntimeServices.op_Addition("earnedmoney ", ((object)earnedMoney)));
-				Debug.Log((object)"UNPAUSED else");
-				Debug.Log((object)"_____________________");
+				Debug.Log(RuntimeServices.op_Addition("totalmin ", totalMinutes1));
+				Debug.Log(RuntimeServices.op_Addition("totalmindiff ", totalMinutesDifference));
+				Debug.Log(RuntimeServices.op_Addition("earnedmoney ", earnedMoney));
+				Debug.Log("UNPAUSED else");
+				Debug.Log("_____________________");
 			}
 		}
 	}
@@ -78,8 +78,8 @@ public class OfflineMoneyScript : MonoBehaviour
 	/// </summary>
 	public void OnApplicationQuit ()
 	{
-		Debug.Log((object)"Application quitted");
-		PlayerPrefs.SetInt((string)"SavedtotalMinutes1", GetDateTimeCode());
+		Debug.Log("Application quitted");
+		PlayerPrefs.SetInt("SavedtotalMinutes1", GetDateTimeCode());
 	}
 
 	public void ButtonOk ()
@@ -170,29 +170,29 @@ public class OfflineMoneyScript : MonoBehaviour
 	/// </summary>
 	public string ToDot2 (string number)
 	{
-		string dollar = ((string)("$"));
-		string dot = ((string)("."));
-		string letterK = ((string)("K"));
-		string letterM = ((string)("M"));
-		string letterB = ((string)("B"));
+		string dollar = "$";
+		string dot = ".";
+		string letterK = "K";
+		string letterM = "M";
+		string letterB = "B";
 		// Negative numbers count the minus sign as a digit, so "-5" is treated as two digits.
 		if (number.Length == 1) {
-			number = (((string)(dollar + number)));
+			number = dollar + number;
 			return number;
 		}
 		else if (number.Length == 2) {
-			number = (((string)(dollar + number)));
+			number = dollar + number;
 			return number;
 		}
 		else if (number.Length == 3) {
-			number = (((string)(dollar + number)));
+			number = dollar + number;
 			return number;
 		}
 		else if (number.Length == 4) {
 			char n1 = number[0];
 			char n2 = number[1];
 			char n3 = number[2];
-			number = (((string)(dollar + n1 + dot + n2 + n3 + letterK)));
+			number = dollar + n1 + dot + n2 + n3 + letterK;
 			return number;
 		}
 		else if (number.Length == 5) {
@@ -200,7 +200,7 @@ public class OfflineMoneyScript : MonoBehaviour
 			char n5 = number[1];
 			char n6 = number[2];
 			char n7 = number[3];
-			number = (((string)(dollar + n4 + n5 + dot + n6 + n7 + letterK)));
+			number = dollar + n4 + n5 + dot + n6 + n7 + letterK;
 			return number;
 		}
 		else if (number.Length == 6) {
@@ -209,7 +209,7 @@ public class OfflineMoneyScript : MonoBehaviour
 			char n6 = number[2];
 			char n7 = number[3];
 			char n8 = number[4];
-			number = (((string)(dollar + n4 + n5 + n6 + dot + n7 + n8 + letterK)));
+			number = dollar + n4 + n5 + n6 + dot + n7 + n8 + letterK;
 			return number;
 		}
 		else if (number.Length == 7) {
@@ -219,7 +219,7 @@ public class OfflineMoneyScript : MonoBehaviour
 			char n7 = number[3];
 			char n8 = number[4];
 			char n9 = number[5];
-			number = (((string)(dollar + n4 + dot + n5 + n6 + letterM)));
+			number = dollar + n4 + dot + n5 + n6 + letterM;
 			return number;
 		}
 		else if (number.Length == 8) {
@@ -229,7 +229,7 @@ public class OfflineMoneyScript : MonoBehaviour
 			char n7 = number[3];
 			char n8 = number[4];
 			char n9 = number[5];
-			number = (((string)(dollar + n4 + n5 + dot + n6 + n7 + letterM)));
+			number = dollar + n4 + n5 + dot + n6 + n7 + letterM;
 			return number;
 		}
 		else if (number.Length == 9) {
@@ -239,7 +239,7 @@ public class OfflineMoneyScript : MonoBehaviour
 			char n7 = number[3];
 			char n8 = number[4];
 			char n9 = number[5];
-			number = (((string)(dollar + n4 + n5 + n6 + dot + n7 + n8 + letterM)));
+			number = dollar + n4 + n5 + n6 + dot + n7 + n8 + letterM;
 			return number;
 		}
 		else if (number.Length == 10) {
@@ -249,7 +249,7 @@ public class OfflineMoneyScript : MonoBehaviour
 			char n7 = number[3];
 			char n8 = number[4];
 			char n9 = number[5];
-			number = (((string)(dollar + n4 + dot + n5 + n6 + letterB)));
+			number = dollar + n4 + dot + n5 + n6 + letterB;
 			return number;
 		}
 		else if (number.Length == 11) {
@@ -259,7 +259,7 @@ public class OfflineMoneyScript : MonoBehaviour
 			char n7 = number[3];
 			char n8 = number[4];
 			char n9 = number[5];
-			number = (((string)(dollar + n4 + n5 + dot + n6 + n7 + letterB)));
+			number = dollar + n4 + n5 + dot + n6 + n7 + letterB;
 			return number;
 		}
 		else if (number.Length == 12) {
@@ -269,7 +269,7 @@ public class OfflineMoneyScript : MonoBehaviour
 			char n7 = number[3];
 			char n8 = number[4];
 			char n9 = number[5];
-			number = (((string)(dollar + n4 + n5 + n6 + dot + n7 + n8 + letterB)));
+			number = dollar + n4 + n5 + n6 + dot + n7 + n8 + letterB;
 			return number;
 		}
 		else {

@@ -20,14 +20,14 @@ public class PanelAutoUpgrade1 : MonoBehaviour
 	public void Update ()
 	{
 		// Reset each frame so a purchase sound flag is true only during the frame of the buy.
-		canPlaySound = (((object)((false))));
+		canPlaySound = false;
 		// Skipped while the "Not Enough!" message shows, otherwise this frame would overwrite it
 		// immediately.
 		if (!isNotEnough) {
 			// Assigns the shared static field; BuyAutoUpgrade1 and NotEnough write through it, so
 			// they rely on Update having run once first.
-			textField = ((Text)(((Component)this).GetComponent(typeof(Text))));
-			textField.text = ((string)(RuntimeServices.op_Addition("Buy For ", ToDot2(((long)ScoreCount.autoUpgrade1Cost).ToString()))));
+			textField = (Text)GetComponent(typeof(Text));
+			textField.text = RuntimeServices.op_Addition("Buy For ", ToDot2(ScoreCount.autoUpgrade1Cost.ToString()));
 		}
 	}
 
@@ -35,14 +35,14 @@ public class PanelAutoUpgrade1 : MonoBehaviour
 	{
 		// Buying at exactly the cost is allowed.
 		if (ScoreCount.money >= ScoreCount.autoUpgrade1Cost) {
-			canPlaySound = (((object)((true))));
+			canPlaySound = true;
 			ScoreCount.money -= ScoreCount.autoUpgrade1Cost;
 			// Each purchase adds 5 to the per-second rate.
 			ScoreCount.mPerSec += 5;
 			// Cost grows 20% per buy, truncated: 100 becomes 120, then 144, then 172. Costs below
 			// 5 never grow because the truncation cancels the increase.
 			ScoreCount.autoUpgrade1Cost = (long)(ScoreCount.autoUpgrade1Cost * 1.2f);
-			textField.text = ((string)(RuntimeServices.op_Addition("Buy For ", ToDot2(((long)ScoreCount.autoUpgrade1Cost).ToString()))));
+			textField.text = RuntimeServices.op_Addition("Buy For ", ToDot2(ScoreCount.autoUpgrade1Cost.ToString()));
 		}
 		else {
 			StartCoroutine_Auto(NotEnough());
@@ -52,11 +52,11 @@ public class PanelAutoUpgrade1 : MonoBehaviour
 	public IEnumerator NotEnough ()
 	{
 		isNotEnough = true;
-		textField.text = ((string)("Not Enough!"));
+		textField.text = "Not Enough!";
 		// Message stays for 0.4 s; a second failed click restarts a coroutine whose end clears
 		// isNotEnough early for the first.
-		yield return (object)new WaitForSeconds((float)0.40f);
-		textField.text = ((string)(RuntimeServices.op_Addition("Buy For ", ToDot2(((long)ScoreCount.autoUpgrade1Cost).ToString()))));
+		yield return new WaitForSeconds(0.40f);
+		textField.text = RuntimeServices.op_Addition("Buy For ", ToDot2(ScoreCount.autoUpgrade1Cost.ToString()));
 		isNotEnough = false;
 	}
 
@@ -65,28 +65,28 @@ public class PanelAutoUpgrade1 : MonoBehaviour
 	/// </summary>
 	public string ToDot2 (string number)
 	{
-		string dollar = ((string)("$"));
-		string dot = ((string)("."));
-		string letterK = ((string)("K"));
-		string letterM = ((string)("M"));
-		string letterB = ((string)("B"));
+		string dollar = "$";
+		string dot = ".";
+		string letterK = "K";
+		string letterM = "M";
+		string letterB = "B";
 		if (number.Length == 1) {
-			number = (((string)(dollar + number)));
+			number = dollar + number;
 			return number;
 		}
 		else if (number.Length == 2) {
-			number = (((string)(dollar + number)));
+			number = dollar + number;
 			return number;
 		}
 		else if (number.Length == 3) {
-			number = (((string)(dollar + number)));
+			number = dollar + number;
 			return number;
 		}
 		else if (number.Length == 4) {
 			char n1 = number[0];
 			char n2 = number[1];
 			char n3 = number[2];
-			number = (((string)(dollar + n1 + dot + n2 + n3 + letterK)));
+			number = dollar + n1 + dot + n2 + n3 + letterK;
 			return number;
 		}
 		else if (number.Length == 5) {
@@ -94,7 +94,7 @@ public class PanelAutoUpgrade1 : MonoBehaviour
 			char n5 = number[1];
 			char n6 = number[2];
 			char n7 = number[3];
-			number = (((string)(dollar + n4 + n5 + dot + n6 + n7 + letterK)));
+			number = dollar + n4 + n5 + dot + n6 + n7 + letterK;
 			return number;
 		}
 		else if (number.Length == 6) {
@@ -103,7 +103,7 @@ public class PanelAutoUpgrade1 : MonoBehaviour
 			char n6 = number[2];
 			char n7 = number[3];
 			char n8 = number[4];
-			number = (((string)(dollar + n4 + n5 + n6 + dot + n7 + n8 + letterK)));
+			number = dollar + n4 + n5 + n6 + dot + n7 + n8 + letterK;
 			return number;
 		}
 		else if (number.Length == 7) {
@@ -113,7 +113,7 @@ public class PanelAutoUpgrade1 : MonoBehaviour
 			char n7 = number[3];
 			char n8 = number[4];
 			char n9 = number[5];
-			number = (((string)(dollar + n4 + dot + n5 + n6 + letterM)));
+			number = dollar + n4 + dot + n5 + n6 + letterM;
 			return number;
 		}
 		else if (number.Length == 8) {
@@ -123,7 +123,7 @@ public class PanelAutoUpgrade1 : MonoBehaviour
 			char n7 = number[3];
 			char n8 = number[4];
 			char n9 = number[5];
-			number = (((string)(dollar + n4 + n5 + dot + n6 + n7 + letterM)));
+			number = dollar + n4 + n5 + dot + n6 + n7 + letterM;
 			return number;
 		}
 		else if (number.Length == 9) {
@@ -133,7 +133,7 @@ public class PanelAutoUpgrade1 : MonoBehaviour
 			char n7 = number[3];
 			char n8 = number[4];
 			char n9 = number[5];
-			number = (((string)(dollar + n4 + n5 + n6 + dot + n7 + n8 + letterM)));
+			number = dollar + n4 + n5 + n6 + dot + n7 + n8 + letterM;
 			return number;
 		}
 		else if (number.Length == 10) {
@@ -143,7 +143,7 @@ public class PanelAutoUpgrade1 : MonoBehaviour
 			char n7 = number[3];
 			char n8 = number[4];
 			char n9 = number[5];
-			number = (((string)(dollar + n4 + dot + n5 + n6 + letterB)));
+			number = dollar + n4 + dot + n5 + n6 + letterB;
 			return number;
 		}
 		else if (number.Length == 11) {
@@ -153,7 +153,7 @@ public class PanelAutoUpgrade1 : MonoBehaviour
 			char n7 = number[3];
 			char n8 = number[4];
 			char n9 = number[5];
-			number = (((string)(dollar + n4 + n5 + dot + n6 + n7 + letterB)));
+			number = dollar + n4 + n5 + dot + n6 + n7 + letterB;
 			return number;
 		}
 		else if (number.Length == 12) {
@@ -163,7 +163,7 @@ public class PanelAutoUpgrade1 : MonoBehaviour
 			char n7 = number[3];
 			char n8 = number[4];
 			char n9 = number[5];
-			number = (((string)(dollar + n4 + n5 + n6 + dot + n7 + n8 + letterB)));
+			number = dollar + n4 + n5 + n6 + dot + n7 + n8 + letterB;
 			return number;
 		}
 		else {

@@ -20,13 +20,13 @@ public class PanelAutoUpgrade2 : MonoBehaviour
 	public void Update ()
 	{
 		// Cleared every frame so the flag is true only in the frame of a successful buy.
-		canPlaySound = (((object)((false))));
+		canPlaySound = false;
 		// Keeps the "Not Enough!" text from being overwritten while the coroutine runs.
 		if (!isNotEnough) {
 			// Fills the shared static textField used by the purchase and message paths, so Update
 			// must run before them.
-			textField = ((Text)(((Component)this).GetComponent(typeof(Text))));
-			textField.text = ((string)(RuntimeServices.op_Addition("Buy For ", ToDot2(((long)ScoreCount.autoUpgrade2Cost).ToString()))));
+			textField = (Text)GetComponent(typeof(Text));
+			textField.text = RuntimeServices.op_Addition("Buy For ", ToDot2(ScoreCount.autoUpgrade2Cost.ToString()));
 		}
 	}
 
@@ -34,14 +34,14 @@ public class PanelAutoUpgrade2 : MonoBehaviour
 	{
 		// Equal money and cost is enough to buy.
 		if (ScoreCount.money >= ScoreCount.autoUpgrade2Cost) {
-			canPlaySound = (((object)((true))));
+			canPlaySound = true;
 			ScoreCount.money -= ScoreCount.autoUpgrade2Cost;
 			// Each purchase adds 15 to the per-second rate.
 			ScoreCount.mPerSec += 15;
 			// Cost grows 50% per buy, truncated: 100 becomes 150, then 225, then 337. A cost of 1
 			// stays 1.
 			ScoreCount.autoUpgrade2Cost = (long)(ScoreCount.autoUpgrade2Cost * 1.5f);
-			textField.text = ((string)(RuntimeServices.op_Addition("Buy For ", ToDot2(((long)ScoreCount.autoUpgrade2Cost).ToString()))));
+			textField.text = RuntimeServices.op_Addition("Buy For ", ToDot2(ScoreCount.autoUpgrade2Cost.ToString()));
 		}
 		else {
 			StartCoroutine_Auto(NotEnough());
@@ -51,11 +51,11 @@ public class PanelAutoUpgrade2 : MonoBehaviour
 	public IEnumerator NotEnough ()
 	{
 		isNotEnough = true;
-		textField.text = ((string)("Not Enough!"));
+		textField.text = "Not Enough!";
 		// 0.4 s message; overlapping failed clicks let the earlier coroutine restore the label
 		// while a later one is still pending.
-		yield return (object)new WaitForSeconds((float)0.40f);
-		textField.text = ((string)(RuntimeServices.op_Addition("Buy For ", ToDot2(((long)ScoreCount.autoUpgrade2Cost).ToString()))));
+		yield return new WaitForSeconds(0.40f);
+		textField.text = RuntimeServices.op_Addition("Buy For ", ToDot2(ScoreCount.autoUpgrade2Cost.ToString()));
 		isNotEnough = false;
 	}
 
@@ -65,28 +65,28 @@ public class PanelAutoUpgrade2 : MonoBehaviour
 	/// </summary>
 	public string ToDot2 (string number)
 	{
-		string dollar = ((string)("$"));
-		string dot = ((string)("."));
-		string letterK = ((string)("K"));
-		string letterM = ((string)("M"));
-		string letterB = ((string)("B"));
+		string dollar = "$";
+		string dot = ".";
+		string letterK = "K";
+		string letterM = "M";
+		string letterB = "B";
 		if (number.Length == 1) {
-			number = (((string)(dollar + number)));
+			number = dollar + number;
 			return number;
 		}
 		else if (number.Length == 2) {
-			number = (((string)(dollar + number)));
+			number = dollar + number;
 			return number;
 		}
 		else if (number.Length == 3) {
-			number = (((string)(dollar + number)));
+			number = dollar + number;
 			return number;
 		}
 		else if (number.Length == 4) {
 			char n1 = number[0];
 			char n2 = number[1];
 			char n3 = number[2];
-			number = (((string)(dollar + n1 + dot + n2 + n3 + letterK)));
+			number = dollar + n1 + dot + n2 + n3 + letterK;
 			return number;
 		}
 		else if (number.Length == 5) {
@@ -94,7 +94,7 @@ public class PanelAutoUpgrade2 : MonoBehaviour
 			char n5 = number[1];
 			char n6 = number[2];
 			char n7 = number[3];
-			number = (((string)(dollar + n4 + n5 + dot + n6 + n7 + letterK)));
+			number = dollar + n4 + n5 + dot + n6 + n7 + letterK;
 			return number;
 		}
 		else if (number.Length == 6) {
@@ -103,7 +103,7 @@ public class PanelAutoUpgrade2 : MonoBehaviour
 			char n6 = number[2];
 			char n7 = number[3];
 			char n8 = number[4];
-			number = (((string)(dollar + n4 + n5 + n6 + dot + n7 + n8 + letterK)));
+			number = dollar + n4 + n5 + n6 + dot + n7 + n8 + letterK;
 			return number;
 		}
 		else if (number.Length == 7) {
@@ -113,7 +113,7 @@ public class PanelAutoUpgrade2 : MonoBehaviour
 			char n7 = number[3];
 			char n8 = number[4];
 			char n9 = number[5];
-			number = (((string)(dollar + n4 + dot + n5 + n6 + letterM)));
+			number = dollar + n4 + dot + n5 + n6 + letterM;
 			return number;
 		}
 		else if (number.Length == 8) {
@@ -123,7 +123,7 @@ public class PanelAutoUpgrade2 : MonoBehaviour
 			char n7 = number[3];
 			char n8 = number[4];
 			char n9 = number[5];
-			number = (((string)(dollar + n4 + n5 + dot + n6 + n7 + letterM)));
+			number = dollar + n4 + n5 + dot + n6 + n7 + letterM;
 			return number;
 		}
 		else if (number.Length == 9) {
@@ -133,7 +133,7 @@ public class PanelAutoUpgrade2 : MonoBehaviour
 			char n7 = number[3];
 			char n8 = number[4];
 			char n9 = number[5];
-			number = (((string)(dollar + n4 + n5 + n6 + dot + n7 + n8 + letterM)));
+			number = dollar + n4 + n5 + n6 + dot + n7 + n8 + letterM;
 			return number;
 		}
 		else if (number.Length == 10) {
@@ -143,7 +143,7 @@ public class PanelAutoUpgrade2 : MonoBehaviour
 			char n7 = number[3];
 			char n8 = number[4];
 			char n9 = number[5];
-			number = (((string)(dollar + n4 + dot + n5 + n6 + letterB)));
+			number = dollar + n4 + dot + n5 + n6 + letterB;
 			return number;
 		}
 		else if (number.Length == 11) {
@@ -153,7 +153,7 @@ public class PanelAutoUpgrade2 : MonoBehaviour
 			char n7 = number[3];
 			char n8 = number[4];
 			char n9 = number[5];
-			number = (((string)(dollar + n4 + n5 + dot + n6 + n7 + letterB)));
+			number = dollar + n4 + n5 + dot + n6 + n7 + letterB;
 			return number;
 		}
 		else if (number.Length == 12) {
@@ -163,7 +163,7 @@ public class PanelAutoUpgrade2 : MonoBehaviour
 			char n7 = number[3];
 			char n8 = number[4];
 			char n9 = number[5];
-			number = (((string)(dollar + n4 + n5 + n6 + dot + n7 + n8 + letterB)));
+			number = dollar + n4 + n5 + n6 + dot + n7 + n8 + letterB;
 			return number;
 		}
 		else {

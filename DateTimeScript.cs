@@ -81,8 +81,8 @@ public class DateTimeScript : MonoBehaviour
 		// Hour 0 gives -60, so times in the midnight hour count an hour below the previous day's
 		// 23:xx.
 		int minuteFromHours = (hour - 1) * 60;
-		int minutrFromMinute = minute;
-		totalMinutes = minuteFromYears + minuteFromMonths + minuteFromDays + minuteFromHours + minutrFromMinute;
+		int minuteFromMinute = minute;
+		totalMinutes = minuteFromYears + minuteFromMonths + minuteFromDays + minuteFromHours + minuteFromMinute;
 		return totalMinutes;
 	}
 

@@ -105,8 +105,8 @@ public class OfflineMoneyScript : MonoBehaviour
 		// Hour 0 yields -60 here too, so a pause spanning midnight's first hour can produce odd
 		// differences.
 		int minuteFromHours = (hour - 1) * 60;
-		int minutrFromMinute = minute;
-		totalMinutes = minuteFromYears + minuteFromMonths + minuteFromDays + minuteFromHours + minutrFromMinute;
+		int minuteFromMinute = minute;
+		totalMinutes = minuteFromYears + minuteFromMonths + minuteFromDays + minuteFromHours + minuteFromMinute;
 		return totalMinutes;
 	}
 

@@ -76,25 +76,25 @@ public class PanelAutoUpgrade3 : MonoBehaviour
 	/// </summary>
 	public virtual string ToDot2(string number)
 	{
-		string dolar = "$";
+		string dollar = "$";
 		string dot = ".";
-		string pone = "K";
-		string ptwo = "M";
-		string pthree = "B";
+		string thousand = "K";
+		string million = "M";
+		string billion = "B";
 		// An empty string falls through to "over 1 trillion".
 		if (number.Length == 1)
 		{
-			number = dolar + number;
+			number = dollar + number;
 			return number;
 		}
 		else if (number.Length == 2)
 		{
-			number = dolar + number;
+			number = dollar + number;
 			return number;
 		}
 		else if (number.Length == 3)
 		{
-			number = dolar + number;
+			number = dollar + number;
 			return number;
 		}
 		else if (number.Length == 4)
@@ -102,7 +102,7 @@ public class PanelAutoUpgrade3 : MonoBehaviour
 			char one = number[0];
 			char two = number[1];
 			char three = number[2];
-			number = dolar + one + dot + two + three + pone;
+			number = dollar + one + dot + two + three + thousand;
 			return number;
 		}
 		else if (number.Length == 5)
@@ -111,7 +111,7 @@ public class PanelAutoUpgrade3 : MonoBehaviour
 			char two = number[1];
 			char three = number[2];
 			char four = number[3];
-			number = dolar + one + two + dot + three + four + pone;
+			number = dollar + one + two + dot + three + four + thousand;
 			return number;
 		}
 		else if (number.Length == 6)
@@ -121,7 +121,7 @@ public class PanelAutoUpgrade3 : MonoBehaviour
 			char three = number[2];
 			char four = number[3];
 			char five = number[4];
-			number = dolar + one + two + three + dot + four + five + pone;
+			number = dollar + one + two + three + dot + four + five + thousand;
 			return number;
 		}
 		else if (number.Length == 7)
@@ -132,7 +132,7 @@ public class PanelAutoUpgrade3 : MonoBehaviour
 			char four = number[3];
 			char five = number[4];
 			char six = number[5];
-			number = dolar + one + dot + two + three + ptwo;
+			number = dollar + one + dot + two + three + million;
 			return number;
 		}
 		else if (number.Length == 8)
@@ -143,7 +143,7 @@ public class PanelAutoUpgrade3 : MonoBehaviour
 			char four = number[3];
 			char five = number[4];
 			char six = number[5];
-			number = dolar + one + two + dot + three + four + ptwo;
+			number = dollar + one + two + dot + three + four + million;
 			return number;
 		}
 		else if (number.Length == 9)
@@ -154,7 +154,7 @@ public class PanelAutoUpgrade3 : MonoBehaviour
 			char four = number[3];
 			char five = number[4];
 			char six = number[5];
-			number = dolar + one + two + three + dot + four + five + ptwo;
+			number = dollar + one + two + three + dot + four + five + million;
 			return number;
 		}
 		else if (number.Length == 10)
@@ -165,7 +165,7 @@ public class PanelAutoUpgrade3 : MonoBehaviour
 			char four = number[3];
 			char five = number[4];
 			char six = number[5];
-			number = dolar + one + dot + two + three + pthree;
+			number = dollar + one + dot + two + three + billion;
 			return number;
 		}
 		else if (number.Length == 11)
@@ -176,7 +176,7 @@ public class PanelAutoUpgrade3 : MonoBehaviour
 			char four = number[3];
 			char five = number[4];
 			char six = number[5];
-			number = dolar + one + two + dot + three + four + pthree;
+			number = dollar + one + two + dot + three + four + billion;
 			return number;
 		}
 		else if (number.Length == 12)
@@ -187,7 +187,7 @@ public class PanelAutoUpgrade3 : MonoBehaviour
 			char four = number[3];
 			char five = number[4];
 			char six = number[5];
-			number = dolar + one + two + three + dot + four + five + pthree;
+			number = dollar + one + two + three + dot + four + five + billion;
 			return number;
 		}
 		else

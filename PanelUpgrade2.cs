@@ -71,24 +71,24 @@ public class PanelUpgrade2 : MonoBehaviour
 	/// </summary>
 	public virtual string ToDot2(string number)
 	{
-		string dolar = "$";
+		string dollar = "$";
 		string dot = ".";
-		string pone = "K";
-		string ptwo = "M";
-		string pthree = "B";
+		string thousand = "K";
+		string million = "M";
+		string billion = "B";
 		if (number.Length == 1)
 		{
-			number = dolar + number;
+			number = dollar + number;
 			return number;
 		}
 		else if (number.Length == 2)
 		{
-			number = dolar + number;
+			number = dollar + number;
 			return number;
 		}
 		else if (number.Length == 3)
 		{
-			number = dolar + number;
+			number = dollar + number;
 			return number;
 		}
 		else if (number.Length == 4)
@@ -96,7 +96,7 @@ public class PanelUpgrade2 : MonoBehaviour
 			char one = number[0];
 			char two = number[1];
 			char three = number[2];
-			number = dolar + one + dot + two + three + pone;
+			number = dollar + one + dot + two + three + thousand;
 			return number;
 		}
 		else if (number.Length == 5)
@@ -105,7 +105,7 @@ public class PanelUpgrade2 : MonoBehaviour
 			char two = number[1];
 			char three = number[2];
 			char four = number[3];
-			number = dolar + one + two + dot + three + four + pone;
+			number = dollar + one + two + dot + three + four + thousand;
 			return number;
 		}
 		else if (number.Length == 6)
@@ -115,7 +115,7 @@ public class PanelUpgrade2 : MonoBehaviour
 			char three = number[2];
 			char four = number[3];
 			char five = number[4];
-			number = dolar + one + two + three + dot + four + five + pone;
+			number = dollar + one + two + three + dot + four + five + thousand;
 			return number;
 		}
 		else if (number.Length == 7)
@@ -126,7 +126,7 @@ public class PanelUpgrade2 : MonoBehaviour
 			char four = number[3];
 			char five = number[4];
 			char six = number[5];
-			number = dolar + one + dot + two + three + ptwo;
+			number = dollar + one + dot + two + three + million;
 			return number;
 		}
 		else if (number.Length == 8)
@@ -137,7 +137,7 @@ public class PanelUpgrade2 : MonoBehaviour
 			char four = number[3];
 			char five = number[4];
 			char six = number[5];
-			number = dolar + one + two + dot + three + four + ptwo;
+			number = dollar + one + two + dot + three + four + million;
 			return number;
 		}
 		else if (number.Length == 9)
@@ -148,7 +148,7 @@ public class PanelUpgrade2 : MonoBehaviour
 			char four = number[3];
 			char five = number[4];
 			char six = number[5];
-			number = dolar + one + two + three + dot + four + five + ptwo;
+			number = dollar + one + two + three + dot + four + five + million;
 			return number;
 		}
 		else if (number.Length == 10)
@@ -159,7 +159,7 @@ public class PanelUpgrade2 : MonoBehaviour
 			char four = number[3];
 			char five = number[4];
 			char six = number[5];
-			number = dolar + one + dot + two + three + pthree;
+			number = dollar + one + dot + two + three + billion;
 			return number;
 		}
 		else if (number.Length == 11)
@@ -170,7 +170,7 @@ public class PanelUpgrade2 : MonoBehaviour
 			char four = number[3];
 			char five = number[4];
 			char six = number[5];
-			number = dolar + one + two + dot + three + four + pthree;
+			number = dollar + one + two + dot + three + four + billion;
 			return number;
 		}
 		else if (number.Length == 12)
@@ -181,7 +181,7 @@ public class PanelUpgrade2 : MonoBehaviour
 			char four = number[3];
 			char five = number[4];
 			char six = number[5];
-			number = dolar + one + two + three + dot + four + five + pthree;
+			number = dollar + one + two + three + dot + four + five + billion;
 			return number;
 		}
 		else
